@@ -1,0 +1,65 @@
+using UnityEngine;
+public class GameManager : MonoBehaviour {
+	public int myid;
+
+	public GameObject tiles1;
+	public GameObject tiles2;
+	public GameObject[] tile;
+	GameObject mythisObj;
+	// Use this for initialization
+	void Start () {
+	}
+	// Update is called once per frame
+	void Update () {
+
+		if (Utility.isClicked_2D(GetComponent<Collider2D>()))
+		{
+			if (AppController.firstCar == null) {
+				AppController.firstCar = gameObject;
+			} 
+			else if( Utility.isClicked_2D(GetComponent<Collider2D>())==(AppController.firstCar.GetComponent<Collider2D>() != null))
+			{
+				mythisObj = gameObject;
+				// Tapping the same object twice clears the selection.
+				if(AppController.firstCar == mythisObj) {
+					AppController.firstCar = null;
+				}
+				else if (AppController.firstCar != mythisObj) {
+					// Equal myid spawns a tiles2 in this object's parent. Different ids restart
+					// both animators from time 0.
+					if (AppController.firstCar.GetComponent<GameManager> ().myid == mythisObj.GetComponent<GameManager> ().myid) {
+						NewTileForTwo_Fun ();
+					} 
+					else {
+					
+						AppController.firstCar.GetComponent<Animator> ().SetTime (0);
+						mythisObj.GetComponent<Animator> ().SetTime (0);
+						AppController.firstCar.GetComponent<Animator> ().enabled = true;
+						mythisObj.GetComponent<Animator> ().enabled = true;
+						
+					}
+
+				}
+			}
+		}
+	}
+	void NewTileSpawn_Fun()
+	{
+		for (int i = 0; i < 1; i++) {
+			int index = Random.Range (0,tile.Length);
+			Vector3 newPoss = AppController.firstCar.transform.position;
+			GameObject tileClone = Instantiate(tile[index],newPoss, Quaternion.identity) as GameObject;
+			tileClone.transform.localScale = new Vector3 (1f,1f,0f);
+			tileClone.transform.SetParent(AppController.firstCar.transform.parent.transform);
+			tileClone.transform.parent.GetComponent<Animator> ().enabled = true;
+			Destroy(AppController.firstCar);
+			Destroy(mythisObj);
+			AppController.firstCar = null;
+		}
+	}
+	void NewTileForTwo_Fun()
+	{
+		GameObject tileClone = Instantiate(tiles2,mythisObj.GetComponent<GameManager> ().transform.position, Quaternion.identity)as GameObject;
+		tileClone.transform.parent = mythisObj.transform.parent.transform;
+	}
+}
