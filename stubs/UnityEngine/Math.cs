@@ -1,0 +1,75 @@
+// Stand-in for the Unity engine's value types and Random (not rebuilt here).
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
+
+		public static implicit operator Vector3(Vector2 v)
+		{
+			return new Vector3(v.x, v.y, 0);
+		}
+	}
+
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3(float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 operator +(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		}
+
+		public static Vector3 operator -(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		public static Vector3 operator *(Vector3 a, float d)
+		{
+			return new Vector3(a.x * d, a.y * d, a.z * d);
+		}
+
+		public static implicit operator Vector2(Vector3 v)
+		{
+			return new Vector2(v.x, v.y);
+		}
+	}
+
+	/// <summary>Nothing turns here, so identity is the only rotation.</summary>
+	public struct Quaternion
+	{
+		public static Quaternion identity { get { return new Quaternion(); } }
+	}
+
+	public static class Random
+	{
+		static System.Random generator = new System.Random();
+
+		/// <summary>An int from min up to, not including, max.</summary>
+		public static int Range(int min, int max)
+		{
+			return generator.Next(min, max);
+		}
+	}
+}
