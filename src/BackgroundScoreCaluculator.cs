@@ -47,9 +47,8 @@ public class BackgroundScoreCaluculator : MonoBehaviour
         DateTime startDate = DateTime.FromBinary(temp);
         TimeSpan difference = currentDate.Subtract(startDate);
 
-        // Whole seconds only. A clock set back gives a negative value, which makes every car's
-        // share negative.
-        int secondsPassed = (int)difference.TotalSeconds;
+        // Whole seconds only. A clock set back counts as no time away, so nothing is taken.
+        int secondsPassed = Math.Max(0, (int)difference.TotalSeconds);
         Debug.Log("Difference: " + secondsPassed);
         // One payout unit for every full 3 seconds away, rounded down. For example, 300 seconds
         // gives 100 units and 2 seconds gives 0.

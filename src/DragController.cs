@@ -118,6 +118,8 @@ public class DragController : MonoBehaviour {
                 break;
 
             case "Car":
+                // Only the dragged car names its partner; a parked car that is touched leaves it.
+                if (!checkClicked) { break; }
                 AppController.otherCar = other.gameObject;
                 if (other.gameObject.GetComponent<carMergerController>() != null) {
                     // Only cars with equal ids merge. A mismatch clears otherCar so a stale
@@ -197,12 +199,12 @@ public class DragController : MonoBehaviour {
     }
 
     void carBody() {
-        rb = gameObject.AddComponent<Rigidbody2D>();
+        rb = gameObject.GetComponent<Rigidbody2D>();
         gameObject.GetComponent<Rigidbody2D>().gravityScale = 0f;
     }
     /// <summary>
     /// Returns a car from the track to its slot: default layer, trigger collider, zero velocity,
-    /// upright rotation.
+    /// upright rotation, parked sprite.
     /// </summary>
     public void carBack()
     {
@@ -214,9 +216,10 @@ public class DragController : MonoBehaviour {
         gameObject.transform.localPosition = new Vector3(0f, 0f, -1f);
         gameObject.transform.rotation = Quaternion.identity;
         listOfCars.Remove(gameObject.GetComponent<carMergerController>().carId);
+        gameObject.GetComponent<Image>().sprite = Realcar;
 
-        // rb is replaced after 0.05 s with a new body that has zero gravity, so the car does not
-        // fall in 2D.
+        // After 0.05 s rb is taken again from the car's own body (an object holds only one) and its
+        // gravity set to zero, so the car does not fall in 2D.
         Invoke("carBody", 0.05f);
     }
 

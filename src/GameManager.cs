@@ -25,8 +25,8 @@ public class GameManager : MonoBehaviour {
 					AppController.firstCar = null;
 				}
 				else if (AppController.firstCar != mythisObj) {
-					// Equal myid spawns a tiles2 in this object's parent. Different ids restart
-					// both animators from time 0.
+					// Equal myid replaces both tiles with a tiles2 in this object's parent and
+					// clears the selection. Different ids restart both animators from time 0.
 					if (AppController.firstCar.GetComponent<GameManager> ().myid == mythisObj.GetComponent<GameManager> ().myid) {
 						NewTileForTwo_Fun ();
 					} 
@@ -61,5 +61,8 @@ public class GameManager : MonoBehaviour {
 	{
 		GameObject tileClone = Instantiate(tiles2,mythisObj.GetComponent<GameManager> ().transform.position, Quaternion.identity)as GameObject;
 		tileClone.transform.parent = mythisObj.transform.parent.transform;
+		Destroy(AppController.firstCar);
+		Destroy(mythisObj);
+		AppController.firstCar = null;
 	}
 }

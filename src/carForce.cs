@@ -9,10 +9,11 @@ public class carForce : MonoBehaviour
         rb = GetComponent<Rigidbody2D>();
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
-        // Runs every frame, so the car keeps accelerating while speed is nonzero.
+        // Runs every physics step, whatever the frame rate, so the car keeps accelerating while
+        // speed is nonzero.
         rb.AddForce(transform.up * speed);
     }
 }

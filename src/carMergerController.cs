@@ -51,17 +51,14 @@ public class carMergerController : MonoBehaviour {
     {
         if (checkClicked)
         {
-            // This is set for any trigger touched while dragging. It is cleared only when a car
-            // with a different id or the "inner" tag is touched.
-            AppController.otherCar = other.gameObject;
-
             if (other.gameObject.GetComponent<carMergerController>() != null)
             {
-                // carMatched keeps the result of the last car touched. Nothing in this class
-                // resets it when the cars separate.
+                // carMatched keeps the result of the last car touched, and otherCar names only a
+                // matching car. OnTriggerExit2D clears both when that car is left.
                 if (gameObject.GetComponent<carMergerController>().carId == other.gameObject.GetComponent<carMergerController>().carId &&
                     other.gameObject.tag != "inner")
                 {
+                    AppController.otherCar = other.gameObject;
                     carMatched = true;
                     Debug.Log(carMatched);
                 }
@@ -74,6 +71,15 @@ public class carMergerController : MonoBehaviour {
                 }
             }
 
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (checkClicked && other.gameObject == AppController.otherCar)
+        {
+            carMatched = false;
+            AppController.otherCar = null;
         }
     }
 

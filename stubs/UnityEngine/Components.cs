@@ -19,10 +19,10 @@ namespace UnityEngine
 		public float angularDrag;
 		public float gravityScale = 1f;
 
-		/// <summary>The force acts for one frame: velocity grows by force times deltaTime.</summary>
+		/// <summary>The force acts for one physics step: velocity grows by force times fixedDeltaTime.</summary>
 		public void AddForce(Vector2 force)
 		{
-			velocity = new Vector2(velocity.x + force.x * Time.deltaTime, velocity.y + force.y * Time.deltaTime);
+			velocity = new Vector2(velocity.x + force.x * Time.fixedDeltaTime, velocity.y + force.y * Time.fixedDeltaTime);
 		}
 	}
 

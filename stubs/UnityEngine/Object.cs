@@ -78,6 +78,12 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
+			if (typeof(T) == typeof(Rigidbody2D) && GetComponent<Rigidbody2D>() != null)
+			{
+				// As in Unity, an object holds one Rigidbody2D: a second is not added.
+				Debug.Log(name + " already has a Rigidbody2D");
+				return null;
+			}
 			T component = new T();
 			component.gameObject = this;
 			if (component is Transform replacement)

@@ -13,6 +13,7 @@ namespace UnityEngine
 		public static bool quit;
 		internal static int sceneToLoad = -1;
 		static long time;
+		static long fixedTime;
 		static List<Pending> timers = new List<Pending>();
 		static List<Pending> destroys = new List<Pending>();
 
@@ -24,8 +25,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: Start for the scripts that have not started, Update for each, due Invokes and
-		/// coroutines, then pending Destroys and scene loads; game time then moves on by deltaTime.
+		/// One frame: Start for the scripts that have not started, FixedUpdate for each physics step
+		/// that is due, Update for each, due Invokes and coroutines, then pending Destroys and scene
+		/// loads; game time then moves on by deltaTime.
 		/// </summary>
 		public static void Frame()
 		{
@@ -35,6 +37,16 @@ namespace UnityEngine
 				{
 					behaviour.started = true;
 					behaviour.Call("Start", null);
+				}
+			}
+			for (; fixedTime <= time; fixedTime += (long)Math.Round(Time.fixedDeltaTime * 1000))
+			{
+				foreach (MonoBehaviour behaviour in Running())
+				{
+					if (behaviour.started)
+					{
+						behaviour.Call("FixedUpdate", null);
+					}
 				}
 			}
 			foreach (MonoBehaviour behaviour in Running())
@@ -128,8 +140,11 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		/// <summary>The fixed step of one frame.</summary>
-		public static float deltaTime { get { return 0.02f; } }
+		/// <summary>The step of one frame; a test may change it, as a device's frame rate does.</summary>
+		public static float deltaTime = 0.02f;
+
+		/// <summary>The fixed step of the physics, whatever the frame rate.</summary>
+		internal static float fixedDeltaTime { get { return 0.02f; } }
 	}
 
 	public enum KeyCode

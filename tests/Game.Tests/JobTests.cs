@@ -237,7 +237,10 @@ public class JobTests
 	public void TwoTilesOfOneIdMakeAMergedTile()
 	{
 		Game.Start("wait 6", "click TileA", "click TileB");
-		Assert.Equal("MergedTile(Clone)", Game.Find("Tiles/3").name);
+		Assert.Equal("MergedTile(Clone)", Game.Find("Tiles/1").name);
+		Assert.False(Game.Shown("TileA"));
+		Assert.False(Game.Shown("TileB"));
+		Assert.Null(AppController.firstCar);
 	}
 
 	[Fact]
@@ -248,12 +251,25 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ThePusherIsPushedEveryFrame()
+	public void ThePusherIsPushedEveryPhysicsStep()
 	{
 		Game.Start("wait 6");
-		float speed = Game.Find("Pusher").GetComponent<Rigidbody2D>().velocity.y;
+		Rigidbody2D body = Game.Find("Pusher").GetComponent<Rigidbody2D>();
+		float speed = body.velocity.y;
 		Game.Do("wait 1");
+		float gained = body.velocity.y - speed;
 		Assert.True(speed > 0);
-		Assert.True(Game.Find("Pusher").GetComponent<Rigidbody2D>().velocity.y > speed);
+		Assert.True(gained > 0);
+		// At twice the frame rate the push over one second stays the same.
+		Time.deltaTime = 0.01f;
+		try
+		{
+			Game.Do("wait 1");
+		}
+		finally
+		{
+			Time.deltaTime = 0.02f;
+		}
+		Assert.Equal(gained, body.velocity.y - speed - gained, 3);
 	}
 }

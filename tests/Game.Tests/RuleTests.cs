@@ -117,6 +117,31 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ARunningCarMergesOnlyWithTheMatchingCarItIsReleasedOn()
+	{
+		string[] dragTheRunningCar = { "wait 0.3", "drag Slot0/0", "move Slot1", "touch Slot0/0 Slot1/0" };
+		Game.Start("wait 6");
+		Game.Do(Game.Race);
+		// The track has carried the car away from the race path.
+		Game.Find("Slot0/0").transform.position = new Vector3(20f, 10f, 0f);
+		Game.Do(dragTheRunningCar);
+		Game.Do("part Slot0/0 Slot1/0", "touch Slot0/0 RacePath", "move Slot5", "drop");
+		Assert.True(Game.Shown("RacePath"));
+		Assert.Equal("Car1(Clone)", Game.Find("Slot1/0").name);
+		Assert.Equal("0/50", Game.Text("LevelPoint"));
+
+		Game.Clean();
+		Game.Start("wait 6");
+		Game.Do(Game.Race);
+		Game.Find("Slot0/0").transform.position = new Vector3(20f, 10f, 0f);
+		Game.Do(dragTheRunningCar);
+		Game.Do("touch Slot0/0 RacePath", "part Slot0/0 RacePath", "drop");
+		Assert.True(Game.Shown("RacePath"));
+		Assert.Equal("Car2(Clone)", Game.Find("Slot1/0").name);
+		Assert.Equal(1, Game.Find("Slot1").transform.childCount);
+	}
+
+	[Fact]
 	public void TheUnlockPanelOpensOnlyOnANewHighestLevel()
 	{
 		PlayerPrefs.SetInt("UnLockedCar", 1);
@@ -174,6 +199,19 @@ public class RuleTests
 		Game.Start("wait 6", "touch Slot0/0 FinishLine");
 		Assert.Equal(1000, Game.Score());
 		Assert.Equal("", Game.Text("FinishScoreAnim"));
+	}
+
+	[Fact]
+	public void ACarReturnedByCarBackCanRaceAgain()
+	{
+		Game.Start("wait 6");
+		Game.Do(Game.Race);
+		GameObject car = Game.Find("Slot0/0");
+		car.GetComponent<DragController>().carBack();
+		Game.Do("wait 0.1");
+		Game.Do(Game.Race);
+		Game.Do("wait 0.1");
+		Assert.True(car.GetComponent<Rigidbody2D>().velocity.y > 0);
 	}
 
 	[Fact]
