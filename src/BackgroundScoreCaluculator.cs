@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public class BackgroundScoreCaluculator : MonoBehaviour
 {
 
-    ArrayList arrayList;
+    ArrayList listOfCars;
     System.DateTime currentDate;
     public GameObject rateUsPanel;
 
@@ -41,10 +41,10 @@ public class BackgroundScoreCaluculator : MonoBehaviour
 
         // The exit time is stored as a string because PlayerPrefs has no long type. With no saved
         // time, the current time is used, so the difference is zero and nothing is earned.
-        long temp = PlayerPrefs.HasKey("sysString") ? Convert.ToInt64(PlayerPrefs.GetString("sysString")) : currentDate.ToBinary();
+        long exitTime = PlayerPrefs.HasKey("sysString") ? Convert.ToInt64(PlayerPrefs.GetString("sysString")) : currentDate.ToBinary();
 
         //Convert the specified value to a DateTime:
-        DateTime startDate = DateTime.FromBinary(temp);
+        DateTime startDate = DateTime.FromBinary(exitTime);
         TimeSpan difference = currentDate.Subtract(startDate);
 
         // Whole seconds only. A clock set back counts as no time away, so nothing is taken.
@@ -54,7 +54,7 @@ public class BackgroundScoreCaluculator : MonoBehaviour
         // gives 100 units and 2 seconds gives 0.
         int amountForEachCar = secondsPassed / 3;
         Debug.Log(PlayerPrefs.GetInt("totalNumCar"));
-        arrayList = DragController.listOfCars;
+        listOfCars = DragController.listOfCars;
         // The bound is inclusive because Update stores the last index written, not the count.
         // Without a saved count the key reads 0, so only slot 0 is checked.
         for (int i = 0; i <= PlayerPrefs.GetInt("totalNumCar"); i++)
@@ -252,10 +252,10 @@ public class BackgroundScoreCaluculator : MonoBehaviour
         }
         // Clears the saved levels so the same absence is not paid again on the next launch. They
         // are written again only when Escape is pressed.
-        for (int i2 = 0; i2 <= PlayerPrefs.GetInt("totalNumCar"); i2++)
+        for (int i = 0; i <= PlayerPrefs.GetInt("totalNumCar"); i++)
         {
 
-            PlayerPrefs.DeleteKey("place" + i2);
+            PlayerPrefs.DeleteKey("place" + i);
 
         }
 
@@ -286,10 +286,10 @@ public class BackgroundScoreCaluculator : MonoBehaviour
                 Debug.Log("nor equal");
                 // Writes one "place" key per car from its string form. "totalNumCar" ends at the
                 // last index (Count − 1), which is what the inclusive loop in Start expects.
-                for (int i = 0; i < arrayList.Count; i++)
+                for (int i = 0; i < listOfCars.Count; i++)
                 {
                     
-                    PlayerPrefs.SetString("place" + i , arrayList[i].ToString());
+                    PlayerPrefs.SetString("place" + i , listOfCars[i].ToString());
                     PlayerPrefs.SetInt("totalNumCar", i);
                     Debug.Log(i);
                 }

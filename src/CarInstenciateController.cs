@@ -108,7 +108,7 @@ public class CarInstenciateController : MonoBehaviour
 		else
 		{
 			NoMoreParkingPanel.SetActive(true);
-			StartCoroutine(myThirdCoroutine());
+			StartCoroutine(hideNoMoreParkingPanel());
 		}
 	}
 
@@ -119,22 +119,22 @@ public class CarInstenciateController : MonoBehaviour
 		if (PlayerPrefs.GetInt("Score") >= PlayerPrefs.GetInt("carPrice" + iCarId))
 		{
 			PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score") - PlayerPrefs.GetInt("carPrice" + iCarId));
-			int cPriceLocal = PlayerPrefs.GetInt("carPrice" + iCarId);
+			int carPrice = PlayerPrefs.GetInt("carPrice" + iCarId);
 			// Adds a tenth, rounded down: 50 becomes 55, then 55 becomes 60. Below 10 the price
 			// never rises.
-			int priceToCarry = cPriceLocal + (cPriceLocal / 10);
+			int priceToCarry = carPrice + (carPrice / 10);
 			PlayerPrefs.SetInt("carPrice" + iCarId, priceToCarry);
 			GameObject carClone = (GameObject)Instantiate(cars[CarId], carParking.transform.GetChild(loopId).transform.position, Quaternion.identity);
 			carClone.transform.parent = carParking.transform.GetChild(loopId);
 			carClone.transform.localScale = new Vector3(1, 1, 0);
 			carPurchasedPanel.SetActive(true);
 			addCarsInParking(carClone);
-			StartCoroutine(mySecondCoroutine());
+			StartCoroutine(hideCarPurchasedPanel());
 		}
 		else
 		{
 			noCoinPanel.SetActive(true);
-			StartCoroutine(myFirstCoroutine());
+			StartCoroutine(hideNoCoinPanel());
 			Debug.Log("No More Coins Left");
 		}
 	}
@@ -162,8 +162,8 @@ public class CarInstenciateController : MonoBehaviour
 	{
 		for (int i = 0; i < carsInParking.Count; i++)
 		{
-			GameObject cI = carsInParking[i] as GameObject;
-			PlayerPrefs.SetInt("Parking" + i, cI.GetComponent<carMergerController>().carId);
+			GameObject car = carsInParking[i] as GameObject;
+			PlayerPrefs.SetInt("Parking" + i, car.GetComponent<carMergerController>().carId);
 
 		}
 	}
@@ -184,18 +184,18 @@ public class CarInstenciateController : MonoBehaviour
 	/// <summary>
 	/// Hides the matching panel after 2 seconds.
 	/// </summary>
-	IEnumerator myFirstCoroutine()
+	IEnumerator hideNoCoinPanel()
 	{
 		yield return new WaitForSeconds(2);
 		noCoinPanel.SetActive(false);
 	}
-	IEnumerator mySecondCoroutine()
+	IEnumerator hideCarPurchasedPanel()
 	{
 		yield return new WaitForSeconds(2);
 		carPurchasedPanel.SetActive(false);
 
 	}
-	IEnumerator myThirdCoroutine()
+	IEnumerator hideNoMoreParkingPanel()
 	{
 		yield return new WaitForSeconds(2);
 		NoMoreParkingPanel.SetActive(false);

@@ -5,7 +5,7 @@ public class GameManager : MonoBehaviour {
 	public GameObject tiles1;
 	public GameObject tiles2;
 	public GameObject[] tile;
-	GameObject mythisObj;
+	GameObject secondTile;
 	// Use this for initialization
 	void Start () {
 	}
@@ -19,23 +19,23 @@ public class GameManager : MonoBehaviour {
 			} 
 			else if( Utility.isClicked_2D(GetComponent<Collider2D>())==(AppController.firstCar.GetComponent<Collider2D>() != null))
 			{
-				mythisObj = gameObject;
+				secondTile = gameObject;
 				// Tapping the same object twice clears the selection.
-				if(AppController.firstCar == mythisObj) {
+				if(AppController.firstCar == secondTile) {
 					AppController.firstCar = null;
 				}
-				else if (AppController.firstCar != mythisObj) {
+				else if (AppController.firstCar != secondTile) {
 					// Equal myid replaces both tiles with a tiles2 in this object's parent and
 					// clears the selection. Different ids restart both animators from time 0.
-					if (AppController.firstCar.GetComponent<GameManager> ().myid == mythisObj.GetComponent<GameManager> ().myid) {
+					if (AppController.firstCar.GetComponent<GameManager> ().myid == secondTile.GetComponent<GameManager> ().myid) {
 						NewTileForTwo_Fun ();
 					} 
 					else {
 					
 						AppController.firstCar.GetComponent<Animator> ().SetTime (0);
-						mythisObj.GetComponent<Animator> ().SetTime (0);
+						secondTile.GetComponent<Animator> ().SetTime (0);
 						AppController.firstCar.GetComponent<Animator> ().enabled = true;
-						mythisObj.GetComponent<Animator> ().enabled = true;
+						secondTile.GetComponent<Animator> ().enabled = true;
 						
 					}
 
@@ -53,16 +53,16 @@ public class GameManager : MonoBehaviour {
 			tileClone.transform.SetParent(AppController.firstCar.transform.parent.transform);
 			tileClone.transform.parent.GetComponent<Animator> ().enabled = true;
 			Destroy(AppController.firstCar);
-			Destroy(mythisObj);
+			Destroy(secondTile);
 			AppController.firstCar = null;
 		}
 	}
 	void NewTileForTwo_Fun()
 	{
-		GameObject tileClone = Instantiate(tiles2,mythisObj.GetComponent<GameManager> ().transform.position, Quaternion.identity)as GameObject;
-		tileClone.transform.parent = mythisObj.transform.parent.transform;
+		GameObject tileClone = Instantiate(tiles2,secondTile.GetComponent<GameManager> ().transform.position, Quaternion.identity)as GameObject;
+		tileClone.transform.parent = secondTile.transform.parent.transform;
 		Destroy(AppController.firstCar);
-		Destroy(mythisObj);
+		Destroy(secondTile);
 		AppController.firstCar = null;
 	}
 }

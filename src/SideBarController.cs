@@ -7,7 +7,7 @@ public class SideBarController : MonoBehaviour {
 
 	public GameObject sidebar;
 
-	bool check=true;
+	bool sidebarClosed=true;
 
 	public GameObject rateUsPanel;
 
@@ -25,15 +25,15 @@ public class SideBarController : MonoBehaviour {
 	public void AnimController ()
 	{
 
-		// check is true while the sidebar is closed. An ad is tried only when it opens.
-		if (check) {
+		// An ad is tried only when the sidebar opens.
+		if (sidebarClosed) {
 			sidebar.GetComponent<Animator>().SetInteger("sidebar",1);
-			check = false;
-			Fun ();
+			sidebarClosed = false;
+			ShowInterstitial ();
 		}
 		else {
 			sidebar.GetComponent<Animator>().SetInteger("sidebar",2);
-			check = true;
+			sidebarClosed = true;
 		}
 	}
 		
@@ -51,7 +51,7 @@ public class SideBarController : MonoBehaviour {
 			
 	}
 
-	void Fun(){
+	void ShowInterstitial(){
 		// Ads are skipped when RemoveAds is nonzero. Chartboost is tried first, with AdMob as the
 		// fallback.
 		if (PlayerPrefs.GetInt("RemoveAds")==0) {

@@ -102,17 +102,17 @@ public class carMergerController : MonoBehaviour {
 
                // The spawn position is overwritten below, once the car is parented into the other
                // car's slot.
-               GameObject gameObject3 = Instantiate(newCar, AppController.otherCar.transform.position, Quaternion.identity);
+               GameObject mergeCar = Instantiate(newCar, AppController.otherCar.transform.position, Quaternion.identity);
                  int id = newCar.transform.GetComponent<carMergerController>().carId;
 
 
 			// This must run before otherCar is nulled, because it reads otherCar's position.
 			flowerAdd();
 
-                gameObject3.transform.parent = AppController.otherCar.transform.parent;
-                gameObject3.transform.localScale = new Vector3(1f, 1f, 0f);
+                mergeCar.transform.parent = AppController.otherCar.transform.parent;
+                mergeCar.transform.localScale = new Vector3(1f, 1f, 0f);
                 // The car sits at the slot's origin, at z -1, one unit in front of it.
-                gameObject3.transform.localPosition = new Vector3(0f, 0f, -1f);
+                mergeCar.transform.localPosition = new Vector3(0f, 0f, -1f);
                 
 
 				carParking = GameObject.Find("CarParking");
@@ -121,7 +121,7 @@ public class carMergerController : MonoBehaviour {
 				carParking.GetComponent<CarInstenciateController>().removeCarInParking(gameObject);
 				carParking.GetComponent<CarInstenciateController>().removeCarInParking(AppController.otherCar);
 				
-				carParking.GetComponent<CarInstenciateController>().addCarsInParking(gameObject3);
+				carParking.GetComponent<CarInstenciateController>().addCarsInParking(mergeCar);
                 
 
                 // Destroy is deferred to the end of the frame. gameObject.transform is still
