@@ -59,7 +59,7 @@ public class CarInstenciateController : MonoBehaviour
 		{
 			if (this.transform.GetChild(i).childCount == 0)
 			{
-				GameObject carClone = (GameObject)Instantiate(cars[Random.Range(0, cars.Length)], carParking.transform.GetChild(i).transform.position, Quaternion.identity);
+				GameObject carClone = Instantiate(cars[Random.Range(0, cars.Length)], carParking.transform.GetChild(i).transform.position, Quaternion.identity);
 				carClone.transform.parent = carParking.transform.GetChild(i);
 				carClone.transform.localScale = new Vector3(1, 1, 0);
 				break;
@@ -97,7 +97,7 @@ public class CarInstenciateController : MonoBehaviour
 				if (this.transform.GetChild(i).childCount == 0)
 				{
 					// The sound object is removed after 2 seconds so the clones do not pile up.
-					GameObject soundObject = Instantiate(carSpawnSound, carParking.transform.GetChild(i).transform.position, Quaternion.identity) as GameObject;
+					GameObject soundObject = Instantiate(carSpawnSound, carParking.transform.GetChild(i).transform.position, Quaternion.identity);
 					Destroy(soundObject, 2f);
 					carPurchase_If_EnoughCoins(carID, i);
 					break;
@@ -124,7 +124,7 @@ public class CarInstenciateController : MonoBehaviour
 			// never rises.
 			int priceToCarry = carPrice + (carPrice / 10);
 			PlayerPrefs.SetInt("carPrice" + iCarId, priceToCarry);
-			GameObject carClone = (GameObject)Instantiate(cars[CarId], carParking.transform.GetChild(loopId).transform.position, Quaternion.identity);
+			GameObject carClone = Instantiate(cars[CarId], carParking.transform.GetChild(loopId).transform.position, Quaternion.identity);
 			carClone.transform.parent = carParking.transform.GetChild(loopId);
 			carClone.transform.localScale = new Vector3(1, 1, 0);
 			carPurchasedPanel.SetActive(true);

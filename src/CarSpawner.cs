@@ -15,7 +15,7 @@ public class CarSpawner : MonoBehaviour
 		for (int i = 0; i < Cars.Length; i++)
 		{
 			int j = Random.Range(0, Cars.Length);
-			GameObject goCar = Instantiate(Cars[i], transform.position, Quaternion.identity) as GameObject;
+			GameObject goCar = Instantiate(Cars[i], transform.position, Quaternion.identity);
 			goCar.transform.parent = gameObject.transform.GetChild(i).transform;
 			goCar.transform.localScale = new Vector3(1, 1, 0);
 			// A z of −1 draws the car in front of its slot.

@@ -163,7 +163,7 @@ public class DragController : MonoBehaviour {
                 listOfCars.Add(gameObject.GetComponent<carMergerController>().carId);
 
 
-                GameObject tempCarGone = Instantiate(carGone, gameObject.transform.position, Quaternion.identity) as GameObject;
+                GameObject tempCarGone = Instantiate(carGone, gameObject.transform.position, Quaternion.identity);
                 tempCarGone.transform.parent = gameObject.transform.parent;
                 gameObject.GetComponent<CapsuleCollider2D>().isTrigger = false;
                 tempCarGone.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -235,7 +235,7 @@ public class DragController : MonoBehaviour {
     /// </summary>
     void carsAreMatched() {
         print("cars Matched......"+AppController.otherCar.name);
-        GameObject mergeCar = Instantiate(newCar, (AppController.otherCar.transform.position), Quaternion.identity) as GameObject;
+        GameObject mergeCar = Instantiate(newCar, (AppController.otherCar.transform.position), Quaternion.identity);
         flowerAdd();
         mergeCar.transform.parent = AppController.otherCar.transform.parent.transform;
         mergeCar.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -258,7 +258,7 @@ public class DragController : MonoBehaviour {
         checkClicked = false;
 
 
-        GameObject carMergerSoundM = Instantiate(carMergerSound, transform.position, Quaternion.identity) as GameObject;
+        GameObject carMergerSoundM = Instantiate(carMergerSound, transform.position, Quaternion.identity);
         Destroy(carMergerSoundM, 2);
 
         carUnlockPanel();
@@ -406,8 +406,8 @@ public class DragController : MonoBehaviour {
     
     void flowerAdd()
     {
-        GameObject floweradd = Instantiate(flower, AppController.otherCar.transform.position, Quaternion.identity) as GameObject;
-        GameObject clone= Instantiate(finishParticles, AppController.otherCar.transform.position, Quaternion.identity) as GameObject;
+        GameObject floweradd = Instantiate(flower, AppController.otherCar.transform.position, Quaternion.identity);
+        GameObject clone= Instantiate(finishParticles, AppController.otherCar.transform.position, Quaternion.identity);
         Destroy(floweradd, 1);
         Destroy(clone, 1);
     }

@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour {
 		for (int i = 0; i < 1; i++) {
 			int index = Random.Range (0,tile.Length);
 			Vector3 newPoss = AppController.firstCar.transform.position;
-			GameObject tileClone = Instantiate(tile[index],newPoss, Quaternion.identity) as GameObject;
+			GameObject tileClone = Instantiate(tile[index],newPoss, Quaternion.identity);
 			tileClone.transform.localScale = new Vector3 (1f,1f,0f);
 			tileClone.transform.SetParent(AppController.firstCar.transform.parent.transform);
 			tileClone.transform.parent.GetComponent<Animator> ().enabled = true;
@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour {
 	}
 	void NewTileForTwo_Fun()
 	{
-		GameObject tileClone = Instantiate(tiles2,secondTile.GetComponent<GameManager> ().transform.position, Quaternion.identity)as GameObject;
+		GameObject tileClone = Instantiate(tiles2,secondTile.GetComponent<GameManager> ().transform.position, Quaternion.identity);
 		tileClone.transform.parent = secondTile.transform.parent.transform;
 		Destroy(AppController.firstCar);
 		Destroy(secondTile);

@@ -24,7 +24,7 @@ public class ScoreByCar : MonoBehaviour {
 		// Counts only cars whose slot reports them on track, so a car that touches the finish
 		// while parked scores nothing.
 		if ((gameObject.tag == "Car") && ((other.gameObject.tag == "finishPoint" ) && (gameObject.transform.parent.GetComponent<carBacController>().IsCarOnTrack))) {
-			GameObject Particles= Instantiate(finishParticles, transform.position, Quaternion.identity) as GameObject;
+			GameObject Particles= Instantiate(finishParticles, transform.position, Quaternion.identity);
 			Particles.transform.parent = GameObject.Find ("coinsAnim").gameObject.transform;
 			Destroy (Particles,1);
 
@@ -35,7 +35,7 @@ public class ScoreByCar : MonoBehaviour {
 		
 			finishScore.GetComponent<Animator> ().SetInteger ("score", 1);
 
-			GameObject crosLine= Instantiate(crossFinishLine, transform.position, Quaternion.identity) as GameObject;
+			GameObject crosLine= Instantiate(crossFinishLine, transform.position, Quaternion.identity);
 			Destroy (crosLine,2);
 			Invoke("animOff",0.7f);
 
