@@ -65,186 +65,156 @@ public class BackgroundScoreCaluculator : MonoBehaviour
             // 300 seconds adds 20 × 100 = 2000. Levels outside 1 to 30 earn nothing.
             if (PlayerPrefs.GetString("place" + i) == "1")
             {
-                int placeForCar1 = 5 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar1);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 5 * amountForEachCar);
 
             }
 
             else if (PlayerPrefs.GetString("place" + i) == "2")
             {
-                int placeForCar2 = 10 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar2);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 10 * amountForEachCar);
 
             }
 
             else if (PlayerPrefs.GetString("place" + i) == "3")
             {
-                int placeForCar3 = 15 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar3);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 15 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "4")
             {
-                int placeForCar4 = 20 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar4);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 20 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "5")
             {
-                int placeForCar5 = 25 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar5);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 25 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "6")
             {
-                int placeForCar6 = 30 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar6);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 30 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "7")
             {
-                int placeForCar7 = 35 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar7);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 35 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "8")
             {
-                int placeForCar8 = 40 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar8);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 40 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "9")
             {
-                int placeForCar9 = 45 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar9);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 45 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "10")
             {
-                int placeForCar10 = 50 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar10);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 50 * amountForEachCar);
 
             }
 
             else if (PlayerPrefs.GetString("place" + i) == "11")
             {
-                int placeForCar11 = 55 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar11);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 55 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "12")
             {
-                int placeForCar12 = 60 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar12);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 60 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "13")
             {
-                int placeForCar13 = 65 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar13);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 65 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "14")
             {
-                int placeForCar14 = 70 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar14);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 70 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "15")
             {
-                int placeForCar15 = 75 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar15);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 75 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "16")
             {
-                int placeForCar16 = 80 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar16);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 80 * amountForEachCar);
 
             }
 
             else if (PlayerPrefs.GetString("place" + i) == "17")
             {
-                int placeForCar17 = 85 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar17);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 85 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "18")
             {
-                int placeForCar18 = 90 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar18);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 90 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "19")
             {
-                int placeForCar19 = 95 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar19);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 95 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "20")
             {
-                int placeForCar20 = 100 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar20);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 100 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "21")
             {
-                int placeForCar21 = 105 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar21);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 105 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "22")
             {
-                int placeForCar22 = 110 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar22);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 110 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "23")
             {
-                int placeForCar23 = 115 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar23);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 115 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "24")
             {
-                int placeForCar24 = 120 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar24);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 120 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "25")
             {
-                int placeForCar25 = 125 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar25);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 125 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "26")
             {
-                int placeForCar26 = 130 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar26);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 130 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "27")
             {
-                int placeForCar27 = 135 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar27);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 135 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "28")
             {
-                int placeForCar28 = 140 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar28);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 140 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "29")
             {
-                int placeForCar29 = 145 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar29);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 145 * amountForEachCar);
 
             }
             else if (PlayerPrefs.GetString("place" + i) == "30")
             {
-                int placeForCar30 = 150 * amountForEachCar;
-                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + placeForCar30);
+                PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 150 * amountForEachCar);
 
             }
 

@@ -14,7 +14,6 @@ public class CarSpawner : MonoBehaviour
 		// Needs at least as many children as there are prefabs, or GetChild fails.
 		for (int i = 0; i < Cars.Length; i++)
 		{
-			int j = Random.Range(0, Cars.Length);
 			GameObject goCar = Instantiate(Cars[i], transform.position, Quaternion.identity);
 			goCar.transform.parent = gameObject.transform.GetChild(i).transform;
 			goCar.transform.localScale = new Vector3(1, 1, 0);

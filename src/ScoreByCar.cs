@@ -45,10 +45,9 @@ public class ScoreByCar : MonoBehaviour {
 	void Update () {
 
 		if (scoreAdd) {
-			int incrementBy=0;
 			// Adds scoreByCar/10 ten times, so the total rounds down to a multiple of 10. For
 			// example, 25 adds 20.
-			incrementBy = scoreByCar / 10;
+			int incrementBy = scoreByCar / 10;
 
 			for (int i = 0; i < 10; i++) {
 				

@@ -103,7 +103,6 @@ public class carMergerController : MonoBehaviour {
                // The spawn position is overwritten below, once the car is parented into the other
                // car's slot.
                GameObject mergeCar = Instantiate(newCar, AppController.otherCar.transform.position, Quaternion.identity);
-                 int id = newCar.transform.GetComponent<carMergerController>().carId;
 
 
 			// This must run before otherCar is nulled, because it reads otherCar's position.
